@@ -174,10 +174,11 @@ namespace Boogle.Scripts
             {
                 if(letters[actualLetter] == Dices[index].SelectedFace)
                 {
-                    // Indexes added on a failed branch are never removed, so they stay marked as
-                    // used for sibling branches from the same start cell.
+                    // The cell is freed again when its branch fails, so sibling branches from the
+                    // same start cell can still pass through it.
                     usedIndexes.Add(index);
                     if (SearchLetter(letters, actualLetter+1, index, usedIndexes)) return true;
+                    usedIndexes.Remove(index);
                 }
             }
 

@@ -15,6 +15,7 @@ namespace Boogle.Tests
             plateau.SetNewBoard();
 
             Assert.True(plateau.IsWordOnBoard("cad"));
+            Assert.True(plateau.IsWordOnBoard("BCCA"));  // après l'échec de B, C, C sans A voisin
             Assert.False(plateau.IsWordOnBoard("BCB"));  // une case deux fois
             Assert.False(plateau.IsWordOnBoard("AB"));   // cases éloignées
             Assert.False(plateau.IsWordOnBoard("DE"));   // fin de ligne et début de la suivante
