@@ -83,9 +83,26 @@ namespace Boogle.Scripts
         }
 
 
+        /// <summary>
+        /// Recherche dichotomique récursive du mot parmi les mots de longueur word.Length, rangés
+        /// dans l'ordre ordinal, entre les positions start et end (incluses).
+        /// </summary>
+        /// <returns> true si le mot est trouvé entre start et end.</returns>
         public bool RechDicoRecursif(int start, int end, string word)
         {
-            return false;
+            if (!dico.ContainsKey(word.Length) || start > end)
+                return false;
+
+            // Les mots d'une longueur sont dans un HashSet : on les trie pour que les moitiés aient un sens.
+            List<string> mots = dico[word.Length].OrderBy(mot => mot, StringComparer.Ordinal).ToList();
+            int milieu = (start + end) / 2;
+            int comparaison = string.CompareOrdinal(word, mots[milieu]);
+
+            if (comparaison == 0)
+                return true;
+            if (comparaison < 0)
+                return RechDicoRecursif(start, milieu - 1, word);
+            return RechDicoRecursif(milieu + 1, end, word);
         }
 
 

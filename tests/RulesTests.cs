@@ -35,6 +35,18 @@ namespace Boogle.Tests
         }
 
         [Fact]
+        public void LaRechercheDichotomiqueTrouveLesMotsDeLaListe()
+        {
+            Dictionnaire dico = new Dictionnaire();
+            dico.CreateDictionary(Path.Combine(Fichiers.Ecrire("3\nSEL RIZ LIT ANE BOL\n4\nLOUP\n"), "MotsPossibles.txt"));
+
+            foreach (string mot in new[] { "SEL", "RIZ", "LIT", "ANE", "BOL" })
+                Assert.True(dico.RechDicoRecursif(0, 4, mot), mot);
+            Assert.False(dico.RechDicoRecursif(0, 4, "MER"));
+            Assert.False(dico.RechDicoRecursif(0, 4, "AMIES"));
+        }
+
+        [Fact]
         public void LeScoreEstTronque()
         {
             Player joueur = new Player("Alice");
