@@ -90,19 +90,29 @@ namespace Boogle.Scripts
         /// <returns> true si le mot est trouvé entre start et end.</returns>
         public bool RechDicoRecursif(int start, int end, string word)
         {
-            if (!dico.ContainsKey(word.Length) || start > end)
+            if (!dico.ContainsKey(word.Length))
                 return false;
 
-            // Les mots d'une longueur sont dans un HashSet : on les trie pour que les moitiés aient un sens.
+            // Les mots d'une longueur sont dans un HashSet : on les trie une fois pour que les
+            // moitiés aient un sens.
             List<string> mots = dico[word.Length].OrderBy(mot => mot, StringComparer.Ordinal).ToList();
-            int milieu = (start + end) / 2;
-            int comparaison = string.CompareOrdinal(word, mots[milieu]);
 
-            if (comparaison == 0)
-                return true;
-            if (comparaison < 0)
-                return RechDicoRecursif(start, milieu - 1, word);
-            return RechDicoRecursif(milieu + 1, end, word);
+            bool Rechercher(int debut, int fin)
+            {
+                if (debut > fin)
+                    return false;
+
+                int milieu = (debut + fin) / 2;
+                int comparaison = string.CompareOrdinal(word, mots[milieu]);
+
+                if (comparaison == 0)
+                    return true;
+                if (comparaison < 0)
+                    return Rechercher(debut, milieu - 1);
+                return Rechercher(milieu + 1, fin);
+            }
+
+            return Rechercher(start, end);
         }
 
 
