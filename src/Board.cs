@@ -31,9 +31,10 @@ namespace Boogle.Scripts
         /// </param>
         public void CreateDices(string filename)
         {
+            StreamReader monFlux = null;
             try
             {
-                StreamReader monFlux = new StreamReader(filename);
+                monFlux = new StreamReader(filename);
 
                 string ligne = "";
                 int compteur = 0;
@@ -47,12 +48,14 @@ namespace Boogle.Scripts
                     Dices[compteur] = new Dice(ligne.Replace(";", "").ToCharArray());
                     compteur++;
                 }
-
-                monFlux.Close();
             }
             catch (Exception e)
             {
                 System.Windows.Forms.MessageBox.Show(e.Message);
+            }
+            finally
+            {
+                monFlux?.Close();
             }
         }
 

@@ -22,9 +22,10 @@ namespace Boogle.Scripts
 
         public void CreateDictionary(string filename)
         {
+            StreamReader monFlux = null;
             try
             {
-                StreamReader monFlux = new StreamReader(filename);
+                monFlux = new StreamReader(filename);
 
                 int arraySize = 0;
                 HashSet<string> tmp = new HashSet<string>();
@@ -56,12 +57,14 @@ namespace Boogle.Scripts
                             dico.Add(arraySize, tmp);
                     }
                 }
-
-                monFlux.Close();
             }
             catch(Exception e)
             {
                 System.Windows.Forms.MessageBox.Show(e.Message);
+            }
+            finally
+            {
+                monFlux?.Close();
             }
         }
 
