@@ -27,8 +27,8 @@ namespace Boogle.Scripts
             {
                 monFlux = new StreamReader(filename);
 
-                int arraySize = 0;
-                HashSet<string> tmp = new HashSet<string>();
+                int length = 0;
+                HashSet<string> words = new HashSet<string>();
 
                 string ligne = monFlux.ReadLine();
                 while(ligne != null)
@@ -38,23 +38,23 @@ namespace Boogle.Scripts
                     if(int.TryParse(ligne, out int val)){
                         // The finished group is stored under its length; Add throws if the same
                         // length appears twice in the file.
-                        if (tmp != null && tmp.Count > 0)
-                            dico.Add(arraySize, tmp);
+                        if (words != null && words.Count > 0)
+                            dico.Add(length, words);
 
-                        arraySize = val;
-                        tmp = new HashSet<string>() { };
+                        length = val;
+                        words = new HashSet<string>() { };
                     }
                     else
                     {
-                        tmp.UnionWith(ligne.Split(' '));
+                        words.UnionWith(ligne.Split(' '));
                     }
 
                     // At end of file the last group is flushed, since no further number line will
                     // trigger its storage.
                     if((ligne = monFlux.ReadLine()) == null)
                     {
-                        if (tmp != null && tmp.Count > 0)
-                            dico.Add(arraySize, tmp);
+                        if (words != null && words.Count > 0)
+                            dico.Add(length, words);
                     }
                 }
             }
